@@ -9,14 +9,11 @@ public class ScoreCounter : MonoBehaviour
     public static int scoreValue = 0;
     public static int grassValue = 0;
     Text score;
-    Text grass;
+    public Text grass;
     // Start is called before the first frame update
     void Start()
     {
         score = GetComponent<Text>();
-        // Both fields refer to the same Text component, so the grass line replaces the score text
-        // each frame.
-        grass = GetComponent<Text>();
     }
 
     // Update is called once per frame
