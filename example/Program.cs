@@ -108,7 +108,7 @@ public class Scene
     public string Play(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.SequenceEqual(new[] { "gizmos" }))
+        if (line.Trim() == "gizmos")
         {
             Host.Send("OnDrawGizmosSelected");
             return Show();
