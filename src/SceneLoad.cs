@@ -12,9 +12,7 @@ public class SceneLoad : MonoBehaviour
     {
 
 
-            // GetKey stays true while Return is held, so the loads can be requested on several
-            // frames.
-            if (Input.GetKey(KeyCode.Return))
+            if (Input.GetKeyDown(KeyCode.Return))
             {
                 SceneManager.LoadSceneAsync(scene2);
                 SceneManager.LoadSceneAsync(scene2);

@@ -107,7 +107,7 @@ public class GameTests
     [Fact]
     public void ReturnAsksForTheNextScene()
     {
-        Assert.EndsWith("scenes load async Village, load async Village, unload async Farm", scene.Play("return"));
+        Assert.EndsWith("| scenes load async Village, load async Village, unload async Farm", scene.Play("2 return"));
     }
 
     [Fact]
