@@ -46,7 +46,7 @@ public class InteractableCow : MonoBehaviour
                 textGameObject.SetActive(true);
                 textGameObject2.SetActive(true);
                 textSprite.sprite = napisy[currentText];
-                currentText++; ;
+                currentText++;
             }
         }
         else
